@@ -10,19 +10,6 @@ using GALDALOR.Instruments.Common;
 
 namespace GALDALOR.Instruments.AGauge
 {
-	#region Supporting Enumerations
-	[Serializable()]
-	public enum GaugeType
-	{
-		Tachometer,
-		Temp,
-		Fuel,
-		Oil,
-		Volts,
-		Speedometer
-	}
-		#endregion Supporting Enumerations
-
 	/// <summary>
 	/// A UserControl that hosts a single AGauge and rebuilds its scales, ticks, annulars and
 	/// captions to match GaugeType. Host-facing colour properties are stored here or in the

@@ -211,7 +211,7 @@ namespace GALDALOR.Instruments.AGauge
 						_tick1.Delta = 15f;
 						_tick1.InnerRadius = 0.882f;
 						_tick1.OuterRadius = 1.0f;
-						_tick1.StopValue = 340d;
+						_tick1.StopValue = 345d;
 						_tick1.Width = 0.096f;
 						_tick1.LabelVisible = false;
 						_tick2.Delta = 90f;
@@ -242,7 +242,7 @@ namespace GALDALOR.Instruments.AGauge
 						_tick1.Delta = 15f;
 						_tick1.InnerRadius = 0.882f;
 						_tick1.OuterRadius = 1.0f;
-						_tick1.StopValue = 340d;
+						_tick1.StopValue = 345d;
 						_tick1.Width = 0.096f;
 						_tick1.LabelVisible = false;
 						_tick2.Delta = 90f;
@@ -258,7 +258,7 @@ namespace GALDALOR.Instruments.AGauge
 						// Intercardinal labels begin at 45 degrees and repeat every 90 degrees.
 						_tick3.Delta = 90f;
 						_tick3.StartValue = 45d;
-						_tick3.StopValue= 300d;
+						_tick3.StopValue= 315d;
 						_tick3.Font = new Font("Arial", 6f);
 						_tick3.LabelRadius = 0.7f;
 						_tick3.LabelType = LabelType.StaticLabel;

@@ -1,0 +1,9 @@
+namespace GALDALOR.Instruments.Common
+{
+	/// <summary>
+	/// The element type of a gauge's Scales.
+	/// </summary>
+	public abstract class Scale : GaugePart
+	{
+	}
+}
