@@ -45,11 +45,7 @@ namespace GALDALOR.Instruments.AGauge
 		public PointFF Position
 		{
 			get { return _position; }
-			set
-			{
-				value.Owner = this;
-				Set(ref _position, value);
-			}
+			set { SetPoint(ref _position, value); }
 		}
 
 		#region Geometry

@@ -30,11 +30,7 @@ namespace GALDALOR.Instruments.Common
 		public PointFF Position
 		{
 			get { return _position; }
-			set
-			{
-				value.Owner = this;
-				Set(ref _position, value);
-			}
+			set { SetPoint(ref _position, value); }
 		}
 	}
 }

@@ -22,5 +22,14 @@ namespace GALDALOR.Instruments.Common
 			field = value;
 			Notify(Owner);
 		}
+
+		/// <summary>
+		/// Sets a point that this part owns, so that setting its X or Y in place repaints too.
+		/// </summary>
+		internal void SetPoint(ref PointFF field, PointFF value)
+		{
+			value.Owner = this;
+			Set(ref field, value);
+		}
 	}
 }
