@@ -81,7 +81,6 @@ namespace GALDALOR.Instruments.Tests
 		{
 			AutomobileGauges gauges = new AutomobileGauges();
 			gauges.GaugeType = GaugeType.Oil;
-			gauges.MouseControl = true;
 			object sender = null;
 			gauges.Turn += delegate(object s, EventArgs e) { sender = s; };
 			Gauges.Drag(gauges, Gauges.Inner(gauges).Scales[0], 0);
@@ -210,9 +209,14 @@ namespace GALDALOR.Instruments.Tests
 			gauge.DangerValue = 8;
 			gauge.MaxValue = 20;
 			PartCollection<Annular, Annular> bands = gauge.Scales[0].Annulars;
-			Assert.Equal(new double[] {0, 5, 5, 8, 8, 20, 0, 20},
-				new[] {bands[0].StartValue, bands[0].StopValue, bands[1].StartValue, bands[1].StopValue,
-					bands[2].StartValue, bands[2].StopValue, bands[3].StartValue, bands[3].StopValue});
+			Func<double[]> edges = () => new[] {bands[0].StartValue, bands[0].StopValue, bands[1].StartValue,
+				bands[1].StopValue, bands[2].StartValue, bands[2].StopValue, bands[3].StartValue, bands[3].StopValue};
+			Assert.Equal(new double[] {0, 5, 5, 8, 8, 20, 0, 20}, edges());
+			gauge.MaxValue = 6;
+			Assert.Equal(new double[] {0, 5, 5, 6, 6, 6, 0, 6}, edges());
+			gauge.MaxValue = 20;
+			Assert.Equal(new double[] {0, 5, 5, 8, 8, 20, 0, 20}, edges());
+			Assert.Equal(8, gauge.DangerValue);
 		}
 
 		[Fact]
@@ -224,8 +228,12 @@ namespace GALDALOR.Instruments.Tests
 			SimpleAngularGauge valueFirst = new SimpleAngularGauge();
 			valueFirst.Value = 3;
 			valueFirst.IsValueNegative = true;
+			SimpleAngularGauge warningFlagFirst = new SimpleAngularGauge();
+			warningFlagFirst.IsWarningValueNegative = true;
+			warningFlagFirst.WarningValue = 3;
 			Assert.Equal(-3, flagFirst.Value);
 			Assert.Equal(-3, valueFirst.Value);
+			Assert.Equal(-3, warningFlagFirst.WarningValue);
 		}
 
 		[Fact]

@@ -30,6 +30,16 @@ namespace GALDALOR.Instruments.Tests
 			}
 		}
 
+		[Theory]
+		[InlineData(typeof(AutomobileGauges))]
+		[InlineData(typeof(Compass))]
+		public void DesignerLeavesOutMouseControlOnlyAtTheValueTheControlStartsWith(Type type)
+		{
+			Control control = (Control)Activator.CreateInstance(type);
+			PropertyDescriptor mouseControl = TypeDescriptor.GetProperties(control)["MouseControl"];
+			Assert.False(mouseControl.ShouldSerializeValue(control));
+		}
+
 		/// <summary>
 		/// The editor's context and its drop-down service: while the bar is dropped down, a click
 		/// at the given share of its width moves it.

@@ -31,7 +31,7 @@ namespace GALDALOR.Instruments.AGauge
 		private Color _backColor = Color.Black;
 		private Color _captionColor = Color.Yellow;
 		private GaugeType _gaugeType = GaugeType.Fuel;
-		private bool _mouseControl = false;
+		private bool _mouseControl = true;
 
 		#region Public Events
 		[Category("Action"),

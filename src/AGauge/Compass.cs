@@ -124,7 +124,7 @@ namespace GALDALOR.Instruments.AGauge
 
 		[Category("Behavior")]
 		[Description("Enables mouse input for the heading value.")]
-		[DefaultValue(false)]
+		[DefaultValue(true)]
 		public bool MouseControl
 		{
 			get { return _needle.MouseControl; }

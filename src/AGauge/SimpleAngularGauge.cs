@@ -27,8 +27,8 @@ namespace GALDALOR.Instruments.AGauge
 		Annular _annular;
 
 		/// <summary>
-		/// These two fields are only read and clamped in UpdateRegions; the band edges themselves
-		/// are stored in the region StartValue properties.
+		/// The warning and danger values as set. UpdateRegions clamps copies of them to the scale
+		/// for the band edges, so a value beyond the scale comes back when the scale grows again.
 		/// </summary>
 		private double _warningValue = 7.0d;
 		private double _dangerValue = 9.0d;
@@ -98,10 +98,13 @@ namespace GALDALOR.Instruments.AGauge
 			_annular.OuterRadius = 0.865f;
 			// misc
 			SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-			// Routed through the setters so the negative flags become 2 and the regions and static
-			// image are refreshed.
+			// Routed through the setters so the regions and static image are refreshed. The
+			// negative flags are then cleared, as for the other values, so that a designer that
+			// restores IsWarningValueNegative before WarningValue still gets the sign.
 			WarningValue = _warningRegion.StartValue;
 			DangerValue = _dangerRegion.StartValue;
+			_isWarningValueNegative = 0;
+			_isDangerValueNegative = 0;
 		} // SimpleAngularGauge
 
 		#region Properties
@@ -260,14 +263,14 @@ namespace GALDALOR.Instruments.AGauge
 		[Editor(typeof(FlashTrackBarValueEditor), typeof(UITypeEditor))]
 		public double WarningValue
 		{
-			// The warning threshold is the start of the warning band. The safe band's stop follows
-			// it only once UpdateRegions runs.
+			// The warning threshold is the start of the warning band, and the safe band's stop
+			// follows it, both within the scale, once UpdateRegions runs.
 			set
 			{
 				if(_isWarningValueNegative == 1 && value > 0.0d)
                     value = value * (-1.0d);
 				_isWarningValueNegative = 2;
-				_warningRegion.StartValue = value;
+				_warningValue = value;
 				// The static image is refreshed before and again inside UpdateRegions.
 				StaticUpdate();
 				UpdateRegions();
@@ -275,7 +278,7 @@ namespace GALDALOR.Instruments.AGauge
 
 			get
 			{
-				return _warningRegion.StartValue;
+				return _warningValue;
 			} // get
 		} // WarningValue	
 
@@ -314,14 +317,14 @@ namespace GALDALOR.Instruments.AGauge
 				if(_isDangerValueNegative == 1 && value > 0.0d)
                     value = value * (-1.0d);
 				_isDangerValueNegative = 2;
-				_dangerRegion.StartValue = value;
+				_dangerValue = value;
 				StaticUpdate();
 				UpdateRegions();				
 			} // dangerValue
 
 			get 
 			{
-				return _dangerRegion.StartValue;
+				return _dangerValue;
 			}
 		} // DangerValue	
 
@@ -608,23 +611,22 @@ namespace GALDALOR.Instruments.AGauge
 		private void UpdateRegions()
 		{
 			// ensure warning and danger regions remain within scale range & constraints
-			if(_warningValue < MinValue)
-				_warningValue = MinValue;
-			if(_warningValue > MaxValue)
-				_warningValue = MaxValue;
-			if(_warningValue > _dangerValue)
-				_warningValue = _dangerValue;
-			if(_dangerValue > MaxValue)
-				_dangerValue = MaxValue;
+			double warningValue = _warningValue, dangerValue = _dangerValue;
+			if(warningValue < MinValue)
+				warningValue = MinValue;
+			if(warningValue > MaxValue)
+				warningValue = MaxValue;
+			if(warningValue > dangerValue)
+				warningValue = dangerValue;
+			if(dangerValue > MaxValue)
+				dangerValue = MaxValue;
 
 			// update region values (safe, warning, danger & annular) to within scale range
 			_safeRegion.StartValue = MinValue;
-			_safeRegion.StopValue = _warningRegion.StartValue;
-			// The warning stop is read from the danger start, and the stop values above depend on
-			// the start values, so this order is kept.
-			_warningRegion.StartValue = WarningValue;
-			_warningRegion.StopValue = _dangerRegion.StartValue;
-			_dangerRegion.StartValue = DangerValue;
+			_safeRegion.StopValue = warningValue;
+			_warningRegion.StartValue = warningValue;
+			_warningRegion.StopValue = dangerValue;
+			_dangerRegion.StartValue = dangerValue;
 			_dangerRegion.StopValue = MaxValue;
 			_annular.StartValue = MinValue;
 			_annular.StopValue = MaxValue;
