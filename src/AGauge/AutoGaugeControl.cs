@@ -489,22 +489,22 @@ namespace GALDALOR.Instruments.AGauge
 					AngularScale fuelScale = new AngularScale();
 					Needle fuelNeedle = new Needle();
 					AngularTick fuelTick = new AngularTick();
-					AngularScale modeScale = new AngularScale();
-					AngularTick modeTick = new AngularTick();
+					AngularScale fineScale = new AngularScale();
+					AngularTick fineTick = new AngularTick();
 					Caption captionE = new Caption();
-					Caption captionMain = new Caption();
+					Caption captionHalf = new Caption();
 					Caption captionF = new Caption();
-					Annular backGround = new Annular();
-					Caption captionLow = new Caption();
+					Annular pinCenter = new Annular();
+					Caption captionFuel = new Caption();
 					Annular reserveBackground = new Annular();
 
 					aGauge1.Captions.Add(captionE);
-					aGauge1.Captions.Add(captionMain);
+					aGauge1.Captions.Add(captionHalf);
 					aGauge1.Captions.Add(captionF);
-					aGauge1.Captions.Add(captionLow);
+					aGauge1.Captions.Add(captionFuel);
 
 					aGauge1.Scales.Add(fuelScale);
-					aGauge1.Scales.Add(modeScale);
+					aGauge1.Scales.Add(fineScale);
 
 					fuelScale.Annulars.Add(reserveBackground);
 					// Four units with Delta 1 give five ticks, at 0, 1, 2, 3 and 4, across the 290
@@ -539,27 +539,27 @@ namespace GALDALOR.Instruments.AGauge
 					fuelTick.Width = 0.088f;
 
 
-					modeScale.Annulars.Add(backGround);
-					// modeScale shares the same position and sweep as fuelScale but has twelve
+					fineScale.Annulars.Add(pinCenter);
+					// fineScale shares the same position and sweep as fuelScale but has twelve
 					// divisions. Its ticks (0 to 12, Delta 1) sit between the fuel ticks as finer
 					// marks, three per fuel step.
-					modeScale.MaxValue = 12;
-					modeScale.Position = new PointFF( 0, -0.5f, false, true );
-					modeScale.StartAngle = 290;
-					modeScale.StopAngle = 70;
-					modeScale.Ticks.Add(modeTick);
+					fineScale.MaxValue = 12;
+					fineScale.Position = new PointFF( 0, -0.5f, false, true );
+					fineScale.StartAngle = 290;
+					fineScale.StopAngle = 70;
+					fineScale.Ticks.Add(fineTick);
 
 
-					modeTick.BackColor = TickColor;
-					modeTick.Delta = 1;
-					modeTick.Font = new Font( "Arial", 10 );
-					modeTick.GradientExtents = new RectangleFF(-1, -1, 2, 2, true, true);
-					modeTick.InnerRadius = 0.991f;
-					modeTick.LabelColor = TickColor;
-					modeTick.LabelVisible = false;
-					modeTick.OuterRadius = 1.088f;
-					modeTick.StopValue = 12;
-					modeTick.Width = 0.1f;
+					fineTick.BackColor = TickColor;
+					fineTick.Delta = 1;
+					fineTick.Font = new Font( "Arial", 10 );
+					fineTick.GradientExtents = new RectangleFF(-1, -1, 2, 2, true, true);
+					fineTick.InnerRadius = 0.991f;
+					fineTick.LabelColor = TickColor;
+					fineTick.LabelVisible = false;
+					fineTick.OuterRadius = 1.088f;
+					fineTick.StopValue = 12;
+					fineTick.Width = 0.1f;
 
 
 					// The E, 1/2 and F captions take the tick colour, not CaptionColor. Only the
@@ -571,11 +571,11 @@ namespace GALDALOR.Instruments.AGauge
 					captionE.Text = "E";
 
 
-					captionMain.Color = angularTick1.BackColor;
-					captionMain.Font = new Font( "Arial", 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
-					captionMain.MultilineSpacing = 0;
-					captionMain.Position = new PointFF( 0.0f, 0.224f, false, false );
-					captionMain.Text = "1/2";
+					captionHalf.Color = angularTick1.BackColor;
+					captionHalf.Font = new Font( "Arial", 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
+					captionHalf.MultilineSpacing = 0;
+					captionHalf.Position = new PointFF( 0.0f, 0.224f, false, false );
+					captionHalf.Text = "1/2";
 
 
 					captionF.Color = angularTick1.BackColor;
@@ -585,23 +585,23 @@ namespace GALDALOR.Instruments.AGauge
 					captionF.Text = "F";
 
 
-					backGround.BackColor = Color.Black;
-					backGround.FillType = FillType.LinearGradient;
-					backGround.ForeColor = Color.DimGray;
-					backGround.GradientExtents = new RectangleFF(-1, -1, 2, 2, true, true);
-					backGround.GradientMode = LinearGradientMode.ForwardDiagonal;
-					backGround.InnerRadius = 0;
-					backGround.OuterRadius = 0.105f;
-					// backGround draws the hub at the scale centre. It is attached to modeScale
+					pinCenter.BackColor = Color.Black;
+					pinCenter.FillType = FillType.LinearGradient;
+					pinCenter.ForeColor = Color.DimGray;
+					pinCenter.GradientExtents = new RectangleFF(-1, -1, 2, 2, true, true);
+					pinCenter.GradientMode = LinearGradientMode.ForwardDiagonal;
+					pinCenter.InnerRadius = 0;
+					pinCenter.OuterRadius = 0.105f;
+					// pinCenter draws the hub at the scale centre. It is attached to fineScale
 					// rather than fuelScale.
-					backGround.StopValue = 30.9;
+					pinCenter.StopValue = 30.9;
 
 
-					captionLow.Color = _captionColor;
-					captionLow.Font = new Font( "Arial Black", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
-					captionLow.MultilineSpacing = 0;
-					captionLow.Position = new PointFF(0.04142022f, -0.7839998f, false, true );
-					captionLow.Text = "FUEL";
+					captionFuel.Color = _captionColor;
+					captionFuel.Font = new Font( "Arial Black", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
+					captionFuel.MultilineSpacing = 0;
+					captionFuel.Position = new PointFF(0.04142022f, -0.7839998f, false, true );
+					captionFuel.Text = "FUEL";
 
 
 					reserveBackground.BackColor = Color.Red;
@@ -624,8 +624,8 @@ namespace GALDALOR.Instruments.AGauge
 					AngularScale OilScale = new AngularScale();
 					// The two red bands mark the low end (0 to 5) and the high end (75 to 80) of
 					// the 0 to 80 scale.
-					Annular backGround = new Annular();
-					Annular normalBackground = new Annular();
+					Annular lowBackground = new Annular();
+					Annular highBackground = new Annular();
 					// pinCenter is configured but is never added to OilScale.Annulars, so this
 					// gauge is drawn without a hub.
 					Annular pinCenter = new Annular();
@@ -642,8 +642,8 @@ namespace GALDALOR.Instruments.AGauge
 					captionMain.Position = new PointFF(0.0f, -0.784f, false, true );
 					captionMain.Text = "OIL";
 
-					OilScale.Annulars.Add(backGround);
-					OilScale.Annulars.Add(normalBackground);
+					OilScale.Annulars.Add(lowBackground);
+					OilScale.Annulars.Add(highBackground);
 					OilScale.MaxValue = 80;
 					OilScale.Needles.Add(oilNeedle);
 					OilScale.Position = new PointFF(0.0f, -0.42f, false, true);
@@ -652,16 +652,16 @@ namespace GALDALOR.Instruments.AGauge
 					OilScale.Ticks.Add(LargeTick);
 					OilScale.Ticks.Add(SmallTick);
 
-					backGround.BackColor = Color.FromArgb(255, 0, 0);
-					backGround.InnerRadius = 0.946f;
-					backGround.OuterRadius = 1.100f;
-					backGround.StopValue = 5;
+					lowBackground.BackColor = Color.FromArgb(255, 0, 0);
+					lowBackground.InnerRadius = 0.946f;
+					lowBackground.OuterRadius = 1.100f;
+					lowBackground.StopValue = 5;
 
-					normalBackground.BackColor = Color.FromArgb(255, 0, 0);
-					normalBackground.InnerRadius = 0.946f;
-					normalBackground.OuterRadius = 1.095f;
-					normalBackground.StartValue = 75;
-					normalBackground.StopValue = 80;
+					highBackground.BackColor = Color.FromArgb(255, 0, 0);
+					highBackground.InnerRadius = 0.946f;
+					highBackground.OuterRadius = 1.095f;
+					highBackground.StartValue = 75;
+					highBackground.StopValue = 80;
 
 					pinCenter.BackColor = Color.FromArgb(0, 0, 0);
 					pinCenter.FillType = FillType.LinearGradient;
@@ -831,29 +831,27 @@ namespace GALDALOR.Instruments.AGauge
 					// Draw the TachoMeter Gauge
 					// ***************************************
 
-					Caption captionMPH = new Caption();
+					Caption captionRPM = new Caption();
 					AngularScale tachoScale = new AngularScale();
-					Annular inner = new Annular();
+					Annular orangeZone = new Annular();
 					Annular redZone = new Annular();
 					Annular pinCenter = new Annular();
 					Needle needle = new Needle();
-					// This local angularTick1 hides the field of the same name, so the field has
-					// to be reached through this.angularTick1 below.
-					AngularTick angularTick1 = new AngularTick();
+					AngularTick largeTick = new AngularTick();
 					AngularScale scale2 = new AngularScale();
 					AngularTick tick2 = new AngularTick();
 
-					aGauge1.Captions.Add(captionMPH);
+					aGauge1.Captions.Add(captionRPM);
 					aGauge1.Scales.Add(tachoScale);
 					aGauge1.Scales.Add(scale2);
 
-					captionMPH.Color = _captionColor;
-					captionMPH.Font = new Font( "Arial", 6.0f, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
-					captionMPH.MultilineSpacing = 0;
-					captionMPH.Position = new PointFF(0.0f, 0.420f, false, false );
-					captionMPH.Text = "X1000r/min";
+					captionRPM.Color = _captionColor;
+					captionRPM.Font = new Font( "Arial", 6.0f, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
+					captionRPM.MultilineSpacing = 0;
+					captionRPM.Position = new PointFF(0.0f, 0.420f, false, false );
+					captionRPM.Text = "X1000r/min";
 
-					tachoScale.Annulars.Add(inner);
+					tachoScale.Annulars.Add(orangeZone);
 					tachoScale.Annulars.Add(redZone);
 					tachoScale.Annulars.Add(pinCenter);
 					// The needle reads 0 to 9 (times 1000 rpm). The orange band covers 7.25 to 8
@@ -861,14 +859,14 @@ namespace GALDALOR.Instruments.AGauge
 					tachoScale.MaxValue = 9;
 					tachoScale.Needles.Add(needle);
 					tachoScale.Position = new PointFF(0.0f, 0.0f, false, false);
-					tachoScale.Ticks.Add(angularTick1);
+					tachoScale.Ticks.Add(largeTick);
 
-					inner.BackColor = System.Drawing.Color.FromArgb(255, 128, 0);
-					inner.GradientExtents = new RectangleFF(-1, -1, 2, 2, true, true);
-					inner.InnerRadius = 1.060f;
-					inner.OuterRadius = 1.223f;
-					inner.StartValue = 7.25;
-					inner.StopValue = 8.0;
+					orangeZone.BackColor = System.Drawing.Color.FromArgb(255, 128, 0);
+					orangeZone.GradientExtents = new RectangleFF(-1, -1, 2, 2, true, true);
+					orangeZone.InnerRadius = 1.060f;
+					orangeZone.OuterRadius = 1.223f;
+					orangeZone.StartValue = 7.25;
+					orangeZone.StopValue = 8.0;
 
 					redZone.BackColor = System.Drawing.Color.Red;
 					redZone.GradientExtents = new RectangleFF(-1, -1, 2, 2, true, true);
@@ -894,16 +892,16 @@ namespace GALDALOR.Instruments.AGauge
 					needle.Style = GALDALOR.Instruments.Common.NeedleStyle.Line;
 					needle.Width = 0.08f;
 
-					angularTick1.BackColor = this.angularTick1.BackColor;
-					angularTick1.Delta = 1;
-					angularTick1.Font = new Font( "Arial", 6.0f, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
-					angularTick1.GradientExtents = new RectangleFF(-1, -1, 2, 2, true, true);
-					angularTick1.InnerRadius = 1.076f;
-					angularTick1.LabelColor = this.angularTick1.BackColor;
-					angularTick1.LabelRadius = 0.984f;
-					angularTick1.OuterRadius = 1.226f;
-					angularTick1.StopValue = 9;
-					angularTick1.Width = 0.100f;
+					largeTick.BackColor = this.angularTick1.BackColor;
+					largeTick.Delta = 1;
+					largeTick.Font = new Font( "Arial", 6.0f, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
+					largeTick.GradientExtents = new RectangleFF(-1, -1, 2, 2, true, true);
+					largeTick.InnerRadius = 1.076f;
+					largeTick.LabelColor = this.angularTick1.BackColor;
+					largeTick.LabelRadius = 0.984f;
+					largeTick.OuterRadius = 1.226f;
+					largeTick.StopValue = 9;
+					largeTick.Width = 0.100f;
 
 					// scale2 has 36 divisions over the same sweep as tachoScale's 9, so it draws
 					// four minor ticks per thousand rpm, one every 250 rpm.
@@ -934,15 +932,15 @@ namespace GALDALOR.Instruments.AGauge
 					Caption captionTemp = new Caption();
 					AngularScale tempScale = new AngularScale();
 					Annular hotBackground = new Annular();
-					Annular normalBackground = new Annular();
+					Annular overheatBackground = new Annular();
 					// pinCenter is configured but is never added to tempScale.Annulars, and
-					// normalBackground is never added either, so only the orange 230 to 240 band
+					// overheatBackground is never added either, so only the orange 230 to 240 band
 					// is drawn.
 					Annular pinCenter = new Annular();
 					Needle needle = new Needle();
-					AngularTick angularTick1 = new AngularTick();
-					AngularTick angularTick2 = new AngularTick();
-					AngularTick angularTick3 = new AngularTick();
+					AngularTick largeTick = new AngularTick();
+					AngularTick mediumTick = new AngularTick();
+					AngularTick smallTick = new AngularTick();
 
 					aGauge1.Captions.Add(captionTemp);
 					aGauge1.Scales.Add(tempScale);
@@ -962,9 +960,9 @@ namespace GALDALOR.Instruments.AGauge
 					tempScale.Position = new PointFF(0f, -0.44f, false, true);
 					tempScale.StartAngle = 290;
 					tempScale.StopAngle = 70;
-					tempScale.Ticks.Add(angularTick1);
-					tempScale.Ticks.Add(angularTick2);
-					tempScale.Ticks.Add(angularTick3);
+					tempScale.Ticks.Add(largeTick);
+					tempScale.Ticks.Add(mediumTick);
+					tempScale.Ticks.Add(smallTick);
 
 					hotBackground.BackColor = Color.FromArgb(255, 128, 0);
 					hotBackground.GradientExtents = new RectangleFF(-1, -1, 2, 2, true, true);
@@ -973,12 +971,12 @@ namespace GALDALOR.Instruments.AGauge
 					hotBackground.StartValue = 230;
 					hotBackground.StopValue = 240;
 
-					normalBackground.BackColor = Color.Red;
-					normalBackground.GradientExtents = new RectangleFF(-1, -1, 2, 2, true, true);
-					normalBackground.InnerRadius = 0.975f;
-					normalBackground.OuterRadius = 1.095f;
-					normalBackground.StartValue = 240;
-					normalBackground.StopValue = 260.0f;
+					overheatBackground.BackColor = Color.Red;
+					overheatBackground.GradientExtents = new RectangleFF(-1, -1, 2, 2, true, true);
+					overheatBackground.InnerRadius = 0.975f;
+					overheatBackground.OuterRadius = 1.095f;
+					overheatBackground.StartValue = 240;
+					overheatBackground.StopValue = 260.0f;
 
 					pinCenter.BackColor = Color.Black;
 					pinCenter.FillType = FillType.LinearGradient;
@@ -998,44 +996,44 @@ namespace GALDALOR.Instruments.AGauge
 					needle.Value = 150;
 					needle.Width = 0.08f;
 
-					angularTick1.BackColor = this.angularTick1.BackColor;
+					largeTick.BackColor = this.angularTick1.BackColor;
 					// The three tick sets nest. The labelled ticks fall at 160, 210 and 260. The
 					// 25-step ticks add 185 and 235. The 12.5-step ticks mark every eighth of the
 					// range.
-					angularTick1.Delta = 50;
-					angularTick1.Font = new Font( "Arial Black", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
-					angularTick1.GradientExtents = new RectangleFF(-1, -1, 2, 2, true, true);
-					angularTick1.InnerRadius = 0.918F;
-					angularTick1.LabelColor = this.angularTick1.BackColor;
-					angularTick1.LabelRadius = 0.692f;
-					angularTick1.OuterRadius = 1.1f;
-					angularTick1.StartValue = 160;
-					angularTick1.StopValue = 260;
-					angularTick1.Width = 0.100f;
+					largeTick.Delta = 50;
+					largeTick.Font = new Font( "Arial Black", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
+					largeTick.GradientExtents = new RectangleFF(-1, -1, 2, 2, true, true);
+					largeTick.InnerRadius = 0.918F;
+					largeTick.LabelColor = this.angularTick1.BackColor;
+					largeTick.LabelRadius = 0.692f;
+					largeTick.OuterRadius = 1.1f;
+					largeTick.StartValue = 160;
+					largeTick.StopValue = 260;
+					largeTick.Width = 0.100f;
 
-					angularTick2.BackColor = this.angularTick1.BackColor;
-					angularTick2.Delta = 25;
-					angularTick2.Font = new Font( "Arial", 10);
-					angularTick2.GradientExtents = new RectangleFF(-1, -1, 2, 2, true, true);
-					angularTick2.InnerRadius = 0.912f;
-					angularTick2.LabelColor = Color.Black;
-					angularTick2.LabelVisible = false;
-					angularTick2.OuterRadius = 1.1f;
-					angularTick2.StartValue = 185;
-					angularTick2.StopValue = 235;
-					angularTick2.Width = 0.100f;
+					mediumTick.BackColor = this.angularTick1.BackColor;
+					mediumTick.Delta = 25;
+					mediumTick.Font = new Font( "Arial", 10);
+					mediumTick.GradientExtents = new RectangleFF(-1, -1, 2, 2, true, true);
+					mediumTick.InnerRadius = 0.912f;
+					mediumTick.LabelColor = Color.Black;
+					mediumTick.LabelVisible = false;
+					mediumTick.OuterRadius = 1.1f;
+					mediumTick.StartValue = 185;
+					mediumTick.StopValue = 235;
+					mediumTick.Width = 0.100f;
 
-					angularTick3.BackColor = this.angularTick1.BackColor;
-					angularTick3.Delta = 12.5f;
-					angularTick3.Font = new Font( "Arial", 10);
-					angularTick3.GradientExtents = new RectangleFF(-1, -1, 2, 2, true, true);
-					angularTick3.InnerRadius = 0.965F;
-					angularTick3.LabelColor = Color.Black;
-					angularTick3.LabelVisible = false;
-					angularTick3.OuterRadius = 1.1f;
-					angularTick3.StartValue = 160;
-					angularTick3.StopValue = 260;
-					angularTick3.Width = 0.100f;
+					smallTick.BackColor = this.angularTick1.BackColor;
+					smallTick.Delta = 12.5f;
+					smallTick.Font = new Font( "Arial", 10);
+					smallTick.GradientExtents = new RectangleFF(-1, -1, 2, 2, true, true);
+					smallTick.InnerRadius = 0.965F;
+					smallTick.LabelColor = Color.Black;
+					smallTick.LabelVisible = false;
+					smallTick.OuterRadius = 1.1f;
+					smallTick.StartValue = 160;
+					smallTick.StopValue = 260;
+					smallTick.Width = 0.100f;
 
 					_needle = needle;
 					break;
