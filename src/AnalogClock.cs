@@ -85,13 +85,13 @@ namespace GALDALOR.Instruments
 			private GALDALOR.Instruments.Common.ImageCollection ImageCollection1;
 			private GALDALOR.Instruments.AGauge.AngularScale minuteScale;
 			private GALDALOR.Instruments.AGauge.Needle Minutes;
-			private GALDALOR.Instruments.Common.AngularTick mainClockTick;
+			private GALDALOR.Instruments.Common.AngularTick minuteTick;
 			private GALDALOR.Instruments.AGauge.AngularScale hourScale;
 			private GALDALOR.Instruments.AGauge.Needle Seconds;
 			private GALDALOR.Instruments.Common.Annular Backdrop;
 			private GALDALOR.Instruments.Common.Annular ClockRim;
 			private GALDALOR.Instruments.AGauge.Needle Hours;
-			private GALDALOR.Instruments.Common.AngularTick minorClockTick;
+			private GALDALOR.Instruments.Common.AngularTick hourTick;
 			private System.Windows.Forms.Timer timer1;
 			private GALDALOR.Instruments.Common.Annular annular1;
 			private System.ComponentModel.IContainer components;
@@ -144,11 +144,11 @@ namespace GALDALOR.Instruments
 				this.ClockRim = new GALDALOR.Instruments.Common.Annular();
 				this.Minutes = new GALDALOR.Instruments.AGauge.Needle();
 				this.Seconds = new GALDALOR.Instruments.AGauge.Needle();
-				this.mainClockTick = new GALDALOR.Instruments.Common.AngularTick();
+				this.minuteTick = new GALDALOR.Instruments.Common.AngularTick();
 				this.hourScale = new GALDALOR.Instruments.AGauge.AngularScale();
 				this.annular1 = new GALDALOR.Instruments.Common.Annular();
 				this.Hours = new GALDALOR.Instruments.AGauge.Needle();
-				this.minorClockTick = new GALDALOR.Instruments.Common.AngularTick();
+				this.hourTick = new GALDALOR.Instruments.Common.AngularTick();
 				this.timer1 = new System.Windows.Forms.Timer(this.components);
 				((System.ComponentModel.ISupportInitialize)(this.aGauge1)).BeginInit();
 				this.SuspendLayout();
@@ -187,7 +187,7 @@ namespace GALDALOR.Instruments
 				this.minuteScale.Position.Y = 0F;
 				this.minuteScale.StartAngle = 0F;
 				this.minuteScale.StopAngle = 360F;
-				this.minuteScale.Ticks.Add(this.mainClockTick);
+				this.minuteScale.Ticks.Add(this.minuteTick);
 				// 
 				// Backdrop
 				// 
@@ -227,18 +227,18 @@ namespace GALDALOR.Instruments
 				this.Seconds.Length = 0.9F;
 				this.Seconds.Value = 45;
 				// 
-				// mainClockTick
+				// minuteTick
 				// 
-				this.mainClockTick.Delta = 1F;
-				this.mainClockTick.Font = new System.Drawing.Font("Arial", 10F);
-				this.mainClockTick.LabelColor = System.Drawing.Color.Black;
-				this.mainClockTick.LabelVisible = false;
-				this.mainClockTick.InnerRadius = 0.759F;
-				this.mainClockTick.OuterRadius = 0.85F;
-				this.mainClockTick.Width = 0.05F;
-				this.mainClockTick.StartValue = 1;
-				this.mainClockTick.StopValue = 60;
-				this.mainClockTick.LabelRadius = 1F;
+				this.minuteTick.Delta = 1F;
+				this.minuteTick.Font = new System.Drawing.Font("Arial", 10F);
+				this.minuteTick.LabelColor = System.Drawing.Color.Black;
+				this.minuteTick.LabelVisible = false;
+				this.minuteTick.InnerRadius = 0.759F;
+				this.minuteTick.OuterRadius = 0.85F;
+				this.minuteTick.Width = 0.05F;
+				this.minuteTick.StartValue = 1;
+				this.minuteTick.StopValue = 60;
+				this.minuteTick.LabelRadius = 1F;
 				// 
 				// hourScale
 				// 
@@ -249,7 +249,7 @@ namespace GALDALOR.Instruments
 				this.hourScale.Position.Y = 0F;
 				this.hourScale.StartAngle = 0F;
 				this.hourScale.StopAngle = 360F;
-				this.hourScale.Ticks.Add(this.minorClockTick);
+				this.hourScale.Ticks.Add(this.hourTick);
 				// 
 				// annular1
 				// 
@@ -266,19 +266,19 @@ namespace GALDALOR.Instruments
 				this.Hours.Width = 0.085F;
 				this.Hours.Length = 0.55F;
 				// 
-				// minorClockTick
+				// hourTick
 				// 
-				this.minorClockTick.Delta = 1F;
-				this.minorClockTick.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-				this.minorClockTick.LabelColor = System.Drawing.Color.Black;
-				this.minorClockTick.Style = GALDALOR.Instruments.Common.TickStyle.Angled;
-				this.minorClockTick.TextRendering = System.Drawing.Text.TextRenderingHint.AntiAlias;
-				this.minorClockTick.InnerRadius = 0.65F;
-				this.minorClockTick.OuterRadius = 0.85F;
-				this.minorClockTick.Width = 0.143F;
-				this.minorClockTick.StartValue = 1;
-				this.minorClockTick.StopValue = 12;
-				this.minorClockTick.LabelRadius = 1F;
+				this.hourTick.Delta = 1F;
+				this.hourTick.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+				this.hourTick.LabelColor = System.Drawing.Color.Black;
+				this.hourTick.Style = GALDALOR.Instruments.Common.TickStyle.Angled;
+				this.hourTick.TextRendering = System.Drawing.Text.TextRenderingHint.AntiAlias;
+				this.hourTick.InnerRadius = 0.65F;
+				this.hourTick.OuterRadius = 0.85F;
+				this.hourTick.Width = 0.143F;
+				this.hourTick.StartValue = 1;
+				this.hourTick.StopValue = 12;
+				this.hourTick.LabelRadius = 1F;
 				// 
 				// timer1
 				// 
@@ -306,11 +306,11 @@ namespace GALDALOR.Instruments
 			{
 				get
 				{
-					return minorClockTick.LabelRotated;
+					return hourTick.LabelRotated;
 				}
 				set
 				{
-					minorClockTick.LabelRotated = value;
+					hourTick.LabelRotated = value;
 				}
 			}
 
@@ -324,7 +324,7 @@ namespace GALDALOR.Instruments
 			{
 				base.OnFontChanged(e);
 				// Only the hour labels use this font. The minute ticks draw no text.
-				minorClockTick.Font = this.Font;
+				hourTick.Font = this.Font;
 			}
 
 			[DefaultValue(typeof(Color), "Black"), Category("Appearance"), Description("The color of the ticks.")]
@@ -334,12 +334,12 @@ namespace GALDALOR.Instruments
 				{
 					// Reads the minute ticks only. The setter keeps both tick sets equal, so
 					// either one would do.
-					return mainClockTick.BackColor;
+					return minuteTick.BackColor;
 				}
 				set
 				{
-					mainClockTick.BackColor = value;
-					minorClockTick.BackColor = value;
+					minuteTick.BackColor = value;
+					hourTick.BackColor = value;
 				}
 			}
 		    
@@ -348,11 +348,11 @@ namespace GALDALOR.Instruments
 			{
 				get
 				{
-					return minorClockTick.LabelColor;
+					return hourTick.LabelColor;
 				}
 				set
 				{
-					minorClockTick.LabelColor = value;
+					hourTick.LabelColor = value;
 				}
 			}
 
@@ -452,11 +452,11 @@ namespace GALDALOR.Instruments
 			{
 				get
 				{
-					return minorClockTick.TextRendering;
+					return hourTick.TextRendering;
 				}
 				set
 				{
-					minorClockTick.TextRendering = value;
+					hourTick.TextRendering = value;
 				}
 			}
 
