@@ -22,7 +22,7 @@ namespace GALDALOR.Instruments.AGauge
 		double _heading;        
 		CompassStyle _style;
 		Needle _needle;
-		Annular  _annular1;
+		Annular  _backface;
 		/// <summary>
 		/// The moving scale carries the card and rotates with the heading, while the stationary
 		/// scale holds the marker, the backface and a hidden needle for mouse input.
@@ -67,11 +67,11 @@ namespace GALDALOR.Instruments.AGauge
 			_indicator.LabelVisible = false;
 			_indicator.Style = TickStyle.Needle;
 			_indicator.BackColor = Color.Red;
-			_annular1 = _stationaryScale.Annulars.Create();
-			_annular1.BackColor = Color.White;
-			_annular1.InnerRadius = 0.0f;
-			_annular1.OuterRadius = 1.1f;
-			_annular1.StopValue = 360d;
+			_backface = _stationaryScale.Annulars.Create();
+			_backface.BackColor = Color.White;
+			_backface.InnerRadius = 0.0f;
+			_backface.OuterRadius = 1.1f;
+			_backface.StopValue = 360d;
 			// The invisible needle only catches mouse drags, and its value is turned into a
 			// heading in compass_Turn.
 			_needle = _stationaryScale.Needles.Create();
@@ -163,8 +163,8 @@ namespace GALDALOR.Instruments.AGauge
 		[DefaultValue(typeof(Color),"White")]
 		public Color BackfaceColor
 		{
-			get { return _annular1.BackColor; }
-			set { _annular1.BackColor = value;}
+			get { return _backface.BackColor; }
+			set { _backface.BackColor = value;}
 		}
 
 		[Category("Appearance")]

@@ -24,7 +24,7 @@ namespace GALDALOR.Instruments.AGauge
 		Annular _safeRegion;
 		Annular _warningRegion;
 		Annular _dangerRegion;
-		Annular _annular;
+		Annular _outline;
 
 		/// <summary>
 		/// The warning and danger values as set. UpdateRegions clamps copies of them to the scale
@@ -33,7 +33,7 @@ namespace GALDALOR.Instruments.AGauge
 		private double _warningValue = 7.0d;
 		private double _dangerValue = 9.0d;
 
-		private OriginLocation _Origin;
+		private OriginLocation _origin;
 
 		/// <summary>
 		/// Sign-restore flags: 0 means no value set yet, 1 means the designer asked for a negative
@@ -81,7 +81,7 @@ namespace GALDALOR.Instruments.AGauge
 			_dangerRegion = _scale.Annulars.Create();
 			// Created last so this thin black ring at radius 0.84 to 0.865 sits over the colored
 			// bands.
-			_annular = _scale.Annulars.Create();
+			_outline = _scale.Annulars.Create();
 			_safeRegion.BackColor = Color.Lime;
 			_safeRegion.StartValue = 0.0d;
 			_safeRegion.StopValue = 7.0d;
@@ -91,11 +91,11 @@ namespace GALDALOR.Instruments.AGauge
 			_dangerRegion.BackColor = Color.Red;
 			_dangerRegion.StartValue = 9.0d;
 			_dangerRegion.StopValue = 10.0d;
-			_annular.BackColor = Color.Black;
-			_annular.StartValue = 0.0d;
-			_annular.StopValue = 10.0d;
-			_annular.InnerRadius = 0.84f;
-			_annular.OuterRadius = 0.865f;
+			_outline.BackColor = Color.Black;
+			_outline.StartValue = 0.0d;
+			_outline.StopValue = 10.0d;
+			_outline.InnerRadius = 0.84f;
+			_outline.OuterRadius = 0.865f;
 			// misc
 			SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 			// Routed through the setters so the regions and static image are refreshed. The
@@ -444,7 +444,7 @@ namespace GALDALOR.Instruments.AGauge
 				_minorTick.BackColor = value;
 				_majorTick.BackColor = value;
 				_majorTick.LabelColor = value;
-				_annular.BackColor = value;
+				_outline.BackColor = value;
 			} // set
 		} // TickColor
 
@@ -484,16 +484,16 @@ namespace GALDALOR.Instruments.AGauge
 		[RefreshProperties(RefreshProperties.All)]
 		public OriginLocation Origin
 		{
-			get{return _Origin;}
+			get{return _origin;}
 
 			set
 			{
-				_Origin = value;
+				_origin = value;
 
 				// Each origin moves the pivot to a point in a -1 to 1 control space and sets the
 				// arc to match. Quarter arcs use scale 2 with thinner ticks and a 6pt font so the
 				// larger dial still fits. A value not listed leaves the scale unchanged.
-				switch(_Origin)
+				switch(_origin)
 				{
 					case(OriginLocation.Bottom):
 					{
@@ -628,8 +628,8 @@ namespace GALDALOR.Instruments.AGauge
 			_warningRegion.StopValue = dangerValue;
 			_dangerRegion.StartValue = dangerValue;
 			_dangerRegion.StopValue = MaxValue;
-			_annular.StartValue = MinValue;
-			_annular.StopValue = MaxValue;
+			_outline.StartValue = MinValue;
+			_outline.StopValue = MaxValue;
 			StaticUpdate();
 		} // UpdateRegions
 
