@@ -410,7 +410,7 @@ namespace GALDALOR.Instruments.AGauge
 		/// </summary>
 		[Category("Appearance"),
 		Description("The value indicating whether antialiasing will be applied"),
-		DefaultValue((System.Drawing.Drawing2D.SmoothingMode)SmoothingMode.AntiAlias)]
+		DefaultValue(System.Drawing.Drawing2D.SmoothingMode.AntiAlias)]
 		public System.Drawing.Drawing2D.SmoothingMode SmoothingMode
 		{
 			get { return aGauge1.SmoothingMode; }
@@ -565,21 +565,21 @@ namespace GALDALOR.Instruments.AGauge
 					// The E, 1/2 and F captions take the tick colour, not CaptionColor. Only the
 					// FUEL label uses _captionColor.
 					captionE.Color = angularTick1.BackColor;
-					captionE.Font = new Font( "Arial", 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
+					captionE.Font = new Font( "Arial", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
 					captionE.MultilineSpacing = 0;
 					captionE.Position = new PointFF(-0.75384611f, -0.336f, true, true);
 					captionE.Text = "E";
 
 
 					captionHalf.Color = angularTick1.BackColor;
-					captionHalf.Font = new Font( "Arial", 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
+					captionHalf.Font = new Font( "Arial", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
 					captionHalf.MultilineSpacing = 0;
 					captionHalf.Position = new PointFF( 0.0f, 0.224f, false, false );
 					captionHalf.Text = "1/2";
 
 
 					captionF.Color = angularTick1.BackColor;
-					captionF.Font = new Font( "Arial", 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
+					captionF.Font = new Font( "Arial", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
 					captionF.MultilineSpacing = 0;
 					captionF.Position = new PointFF(0.7869822f, -0.3080001f, false, true );
 					captionF.Text = "F";
@@ -598,7 +598,7 @@ namespace GALDALOR.Instruments.AGauge
 
 
 					captionFuel.Color = _captionColor;
-					captionFuel.Font = new Font( "Arial Black", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
+					captionFuel.Font = new Font( "Arial Black", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
 					captionFuel.MultilineSpacing = 0;
 					captionFuel.Position = new PointFF(0.04142022f, -0.7839998f, false, true );
 					captionFuel.Text = "FUEL";
@@ -846,7 +846,7 @@ namespace GALDALOR.Instruments.AGauge
 					aGauge1.Scales.Add(scale2);
 
 					captionRPM.Color = _captionColor;
-					captionRPM.Font = new Font( "Arial", 6.0f, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
+					captionRPM.Font = new Font( "Arial", 6.0f, FontStyle.Bold, GraphicsUnit.Point, 0);
 					captionRPM.MultilineSpacing = 0;
 					captionRPM.Position = new PointFF(0.0f, 0.420f, false, false );
 					captionRPM.Text = "X1000r/min";
@@ -894,7 +894,7 @@ namespace GALDALOR.Instruments.AGauge
 
 					largeTick.BackColor = this.angularTick1.BackColor;
 					largeTick.Delta = 1;
-					largeTick.Font = new Font( "Arial", 6.0f, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
+					largeTick.Font = new Font( "Arial", 6.0f, FontStyle.Bold, GraphicsUnit.Point, 0);
 					largeTick.GradientExtents = new RectangleFF(-1, -1, 2, 2, true, true);
 					largeTick.InnerRadius = 1.076f;
 					largeTick.LabelColor = this.angularTick1.BackColor;
@@ -946,7 +946,7 @@ namespace GALDALOR.Instruments.AGauge
 					aGauge1.Scales.Add(tempScale);
 
 					captionTemp.Color = _captionColor;
-					captionTemp.Font = new Font( "Arial", 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
+					captionTemp.Font = new Font( "Arial", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
 					captionTemp.MultilineSpacing = 0;
 					captionTemp.Position = new PointFF(0.0f, -0.728f, false, true );
 					captionTemp.Text = "TEMP";
@@ -1001,7 +1001,7 @@ namespace GALDALOR.Instruments.AGauge
 					// 25-step ticks add 185 and 235. The 12.5-step ticks mark every eighth of the
 					// range.
 					largeTick.Delta = 50;
-					largeTick.Font = new Font( "Arial Black", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
+					largeTick.Font = new Font( "Arial Black", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
 					largeTick.GradientExtents = new RectangleFF(-1, -1, 2, 2, true, true);
 					largeTick.InnerRadius = 0.918F;
 					largeTick.LabelColor = this.angularTick1.BackColor;
@@ -1056,7 +1056,7 @@ namespace GALDALOR.Instruments.AGauge
 					aGauge1.Scales.Add(voltsScale);
 
 					captionVolts.Color = _captionColor;
-					captionVolts.Font = new Font( "Arial Black", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
+					captionVolts.Font = new Font( "Arial Black", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
 					captionVolts.MultilineSpacing = 0;
 					captionVolts.Position = new PointFF(0.0f, -0.728f, false, true );
 					captionVolts.Text = "VOLTS";
@@ -1119,7 +1119,7 @@ namespace GALDALOR.Instruments.AGauge
 
 					largetick.BackColor = this.angularTick1.BackColor;
 					largetick.Delta = 2;
-					largetick.Font = new Font( "Arial", 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
+					largetick.Font = new Font( "Arial", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
 					largetick.GradientExtents = new RectangleFF(-1, -1, 2, 2, true, true);
 					largetick.InnerRadius = 0.918F;
 					largetick.LabelColor = this.angularTick1.BackColor;
