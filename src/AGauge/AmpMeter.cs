@@ -23,7 +23,7 @@ namespace GALDALOR.Instruments.AGauge
 
     public class AmpMeter : System.Windows.Forms.UserControl, IFlashTrackInfo
     {
-		#region Create Visual Record Components
+		#region Components
 
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace GALDALOR.Instruments.AGauge
 
 
 
-		#region Instantiate Visual Records
+		#region Unused Components
 
         /// <summary>
         /// These scales, needles and ticks are created and configured, but they are never added to

@@ -59,7 +59,7 @@ namespace GALDALOR.Instruments.AGauge
 		
 		#endregion
 		
-		#region [IGaugeInfo Members]
+		#region [Value]
 		
 		/// <summary>
 		/// Gets or sets the value of the needle.
@@ -238,7 +238,7 @@ namespace GALDALOR.Instruments.AGauge
 		
 		#endregion
 		
-		#region [GaugeInfo]
+		#region [IFlashTrackInfo Members]
 		void IFlashTrackInfo.Configure(string context, FlashTrackBar bar)
 		{
 			// By default the editor bar spans the gauge's value range. The named contexts below
