@@ -113,17 +113,17 @@ namespace GALDALOR.Instruments.AGauge
         /// Each of these backing delegates feeds the public event that has the matching add and
         /// remove accessors.
         /// </summary>
-        event EventHandler Warned;
-        event EventHandler Dangered;
-        event EventHandler Secured;
-        event EventHandler Clicked;
-        event EventHandler Moused;
-        event EventHandler MouseoverEnter;
-        event EventHandler MouseoverHover;
-        event EventHandler MouseIsOff;
-        event EventHandler ArrowMoved;
-        event EventHandler MouseMoved;
-        event EventHandler MouseButtonUp;
+        event EventHandler warningHandler;
+        event EventHandler dangerHandler;
+        event EventHandler safeHandler;
+        event EventHandler clickHandler;
+        event EventHandler mouseDownHandler;
+        event EventHandler mouseEnterHandler;
+        event EventHandler mouseHoverHandler;
+        event EventHandler mouseLeaveHandler;
+        event EventHandler turnHandler;
+        event EventHandler mouseMoveHandler;
+        event EventHandler mouseUpHandler;
 
         #endregion		
 
@@ -136,8 +136,8 @@ namespace GALDALOR.Instruments.AGauge
         {
             // Subscriptions are stored in a private delegate so that this control can raise the
             // event itself with this control as the sender.
-            add { Warned += value; }
-            remove { Warned -= value; }
+            add { warningHandler += value; }
+            remove { warningHandler -= value; }
         }
         
         /// <summary>
@@ -146,8 +146,8 @@ namespace GALDALOR.Instruments.AGauge
         [Category("Action"), Description("Occurs when the needle value enters the danger zone.")]
         public event EventHandler Danger
         {
-            add { Dangered += value; }
-            remove { Dangered -= value; }
+            add { dangerHandler += value; }
+            remove { dangerHandler -= value; }
         }
 
         /// <summary>
@@ -156,8 +156,8 @@ namespace GALDALOR.Instruments.AGauge
         [Category("Action"), Description("Occurs when the needle value enters the safe zone.")]
         public event EventHandler Safe
         {
-            add { Secured += value; }
-            remove { Secured -= value; }
+            add { safeHandler += value; }
+            remove { safeHandler -= value; }
         }
 
 
@@ -170,8 +170,8 @@ namespace GALDALOR.Instruments.AGauge
         public event EventHandler Turn
         {
             // Forwards the needle-drag notification that the inner gauge raises.
-            add{ArrowMoved+= value;}
-            remove{ArrowMoved-= value;}
+            add{turnHandler+= value;}
+            remove{turnHandler-= value;}
         }
 
         /// <summary>
@@ -182,8 +182,8 @@ namespace GALDALOR.Instruments.AGauge
         {
             // The inner gauge fills the control and receives the clicks, so its Click is re-raised
             // through this event.
-            add { Clicked += value; }
-            remove { Clicked -= value; }
+            add { clickHandler += value; }
+            remove { clickHandler -= value; }
         }
 
 
@@ -193,8 +193,8 @@ namespace GALDALOR.Instruments.AGauge
         [Category("Mouse"), Description("Occurs when a mouse button is pressed.")]
         public event EventHandler MouseDown
         {
-            add{ Moused+= value;}
-            remove{Moused-= value;}
+            add{ mouseDownHandler+= value;}
+            remove{mouseDownHandler-= value;}
         }
 
         /// <summary>
@@ -203,8 +203,8 @@ namespace GALDALOR.Instruments.AGauge
         [Category("Mouse"), Description("Occurs when the mouse enters the visible part of the control.")]
         public event EventHandler MouseEnter
         {
-            add{MouseoverEnter+= value;}
-            remove{MouseoverEnter-= value;}
+            add{mouseEnterHandler+= value;}
+            remove{mouseEnterHandler-= value;}
         }
 
         /// <summary>
@@ -213,8 +213,8 @@ namespace GALDALOR.Instruments.AGauge
         [Category("Mouse"), Description("Occurs when the mouse remains stationary inside of the control for an amount of time.")]
         public event EventHandler MouseHover
         {
-            add{MouseoverHover+= value;}
-            remove{MouseoverHover-= value;}
+            add{mouseHoverHandler+= value;}
+            remove{mouseHoverHandler-= value;}
         }
 
         /// <summary>
@@ -223,8 +223,8 @@ namespace GALDALOR.Instruments.AGauge
         [Category("Mouse"), Description("Occurs when the mouse leaves the visible part of the control.")]
         public event EventHandler MouseLeave
         {
-            add {MouseIsOff+= value;}
-            remove {MouseIsOff-= value;}
+            add {mouseLeaveHandler+= value;}
+            remove {mouseLeaveHandler-= value;}
         }
 
         /// <summary>
@@ -233,8 +233,8 @@ namespace GALDALOR.Instruments.AGauge
         [Category("Mouse"), Description("Occurs when the mouse is moved.")]
         public event EventHandler MouseMove
         {
-            add{MouseMoved+= value;}
-            remove{MouseMoved-= value;}
+            add{mouseMoveHandler+= value;}
+            remove{mouseMoveHandler-= value;}
         }
 
 
@@ -244,8 +244,8 @@ namespace GALDALOR.Instruments.AGauge
         [Category("Mouse"), Description("Occurs when a mouse button is released.")]
         public event EventHandler MouseUp
         {
-            add{MouseButtonUp+= value;}
-            remove{MouseButtonUp-= value;}
+            add{mouseUpHandler+= value;}
+            remove{mouseUpHandler-= value;}
         }
 
 
@@ -254,25 +254,25 @@ namespace GALDALOR.Instruments.AGauge
         {
             // The delegate is null when no one has subscribed, so it is checked before it is
             // invoked.
-            if (Warned!=null) 
+            if (warningHandler!=null) 
             {
-                Warned(this,new EventArgs());
+                warningHandler(this,new EventArgs());
             }
         }
 
         void FireDanger()
         {
-            if (Dangered!=null)
+            if (dangerHandler!=null)
             {
-                Dangered(this,new EventArgs());
+                dangerHandler(this,new EventArgs());
             }
         }
 
         void FireSafe()
         {
-            if (Secured!=null)
+            if (safeHandler!=null)
             {
-                Secured(this,new EventArgs());
+                safeHandler(this,new EventArgs());
             }
         }
 
@@ -282,66 +282,66 @@ namespace GALDALOR.Instruments.AGauge
         /// </summary>
         internal void FireTurn(EventArgs e)
         {
-            if (ArrowMoved!=null)
+            if (turnHandler!=null)
             {
-                ArrowMoved(this,e);
+                turnHandler(this,e);
             }
         }
 
         internal void FireClick(EventArgs e)
         {
-            if (Clicked!=null)
+            if (clickHandler!=null)
             {
-                Clicked(this,e);
+                clickHandler(this,e);
 
             }
         }
 
         internal  void FireMouseDown(EventArgs e)
         {
-            if (Moused!=null)
+            if (mouseDownHandler!=null)
             {
-                Moused(this,e);
+                mouseDownHandler(this,e);
             }
         }
 
         internal void FireMouseEnter(EventArgs e)
         {
-            if (MouseoverEnter!=null)
+            if (mouseEnterHandler!=null)
             {
-                MouseoverEnter(this,e);
+                mouseEnterHandler(this,e);
             }
         }
 
         internal void FireMouseHover(EventArgs e)
         {
-            if (MouseoverHover!=null)
+            if (mouseHoverHandler!=null)
             {
-                MouseoverHover(this,e);
+                mouseHoverHandler(this,e);
             }
         }
 
         internal void FireMouseLeave(EventArgs e)
         {
-            if (MouseIsOff!=null)
+            if (mouseLeaveHandler!=null)
             {
-                MouseIsOff(this,e);
+                mouseLeaveHandler(this,e);
             }
         }
 
         internal void FireMouseMove(EventArgs e)
         {
-            if (MouseMoved!=null)
+            if (mouseMoveHandler!=null)
             {
-                MouseMoved(this,e);
+                mouseMoveHandler(this,e);
             }
         }
 
         internal void FireMouseUp(EventArgs e)
         {
-            if (MouseButtonUp!=null)
+            if (mouseUpHandler!=null)
             {
-                MouseButtonUp(this,e);
+                mouseUpHandler(this,e);
             }
         }
         #endregion
